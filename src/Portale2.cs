@@ -1,0 +1,72 @@
+/*
+ * Moves the player from level 2 to its intro scene when the player enters this trigger, first
+ * writing the new scene name into the shared DatiDiGioco and then loading that scene.
+ * CambiaLivello maps each level name to the scene that follows it. GestisciPassaggio only calls it
+ * while SCENE_ACTUAL is "Livello2", so from here only the Intro3 branch is taken.
+ */
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class Portale2 : MonoBehaviour
+{
+    public DatiDiGioco dati;                
+
+    [Header("Impostazioni Teletrasporto (Livello 2)")]
+    public Vector3 coordinateTorre = new Vector3(120, 45, 80); 
+    public bool usaTeletrasportoInLevel2 = true; 
+
+    void Start()
+    {       
+    }
+
+    public void ActivatePortal()
+    {           
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("Player"))
+        {            
+            GestisciPassaggio(other.gameObject);
+        }
+    }
+
+    void GestisciPassaggio(GameObject player)
+    {                       
+        if (dati.SCENE_ACTUAL == "Livello2")
+        {
+            CambiaLivello();
+        }
+    }
+
+    void CambiaLivello()
+    {
+        string prossimoLivello = "";
+        
+        switch (dati.SCENE_ACTUAL)
+        {
+            case "Livello1":
+                prossimoLivello = "Intro2";
+                Debug.Log("Cambio da Livello1 a Intro2"); 
+                break;
+            case "Livello2":
+                prossimoLivello = "Intro3";
+                Debug.Log("Cambio da Livello2 a Intro3"); 
+                break;
+            case "Livello3":
+                prossimoLivello = "MainMenu"; 
+                dati.giocoFinito = true; 
+                Debug.Log("Gioco Finito. Torno al Menu.");
+                break;
+        }
+
+        // An unrecognised scene name leaves prossimoLivello empty, so nothing is saved and no
+        // scene is loaded.
+        if (!string.IsNullOrEmpty(prossimoLivello))
+        {
+            // Aggiorniamo la variabile di stato prima di caricare
+            dati.SCENE_ACTUAL = prossimoLivello;
+            SceneManager.LoadScene(prossimoLivello);
+        }
+    }
+}
