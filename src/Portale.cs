@@ -1,7 +1,7 @@
 /*
- * A portal that hides its visual at start and shows it when ActivatePortal is called. Any Player
- * entering its trigger sets level 2 as current and loads the second intro scene, whether or not
- * the visual is showing.
+ * A portal that hides its visual at start and shows it when ActivatePortal is called. A Player
+ * entering its trigger while the visual is showing sets level 2 as current and loads the second
+ * intro scene; while it is hidden, nothing happens.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -33,7 +33,7 @@ public class Portale : MonoBehaviour
         Debug.Log("portalVisual.activeSelf  " + portalVisual.activeSelf);
         Debug.Log("other.CompareTag(DatiDiGioco.TAG_PLAYER)  " + other.CompareTag(DatiDiGioco.TAG_PLAYER));
         
-        if (other.CompareTag(DatiDiGioco.TAG_PLAYER))
+        if (other.CompareTag(DatiDiGioco.TAG_PLAYER) && portalVisual.activeSelf)
         {
             CaricaLivelloSuccessivo();
         }

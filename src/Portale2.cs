@@ -1,8 +1,8 @@
 /*
- * Moves the player from level 2 to its intro scene when the player enters this trigger, first
+ * Moves the player on from the current level when the player enters this trigger, first
  * writing the new scene name into the shared DatiDiGioco and then loading that scene.
- * CambiaLivello maps each level name to the scene that follows it. GestisciPassaggio only calls it
- * while SCENE_ACTUAL is "Livello2", so from here only the Intro3 branch is taken.
+ * CambiaLivello maps each level name to the scene that follows it, and GestisciPassaggio hands it
+ * every entry: level 2 leads to Intro3, and level 3 finishes the game and returns to the menu.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -33,10 +33,7 @@ public class Portale2 : MonoBehaviour
 
     void GestisciPassaggio(GameObject player)
     {                       
-        if (dati.SCENE_ACTUAL == "Livello2")
-        {
-            CambiaLivello();
-        }
+        CambiaLivello();
     }
 
     void CambiaLivello()
