@@ -22,6 +22,11 @@ public class LingottoScript : MonoBehaviour
     /// </summary>
     private int moneteRaccolte;
     private int moneteTotali;
+    /// <summary>
+    /// Keeps a second trigger entry during the 0.7 seconds before deactivation from being
+    /// counted twice.
+    /// </summary>
+    private bool giaRaccolto = false;
 
     void Start()
     {
@@ -31,8 +36,9 @@ public class LingottoScript : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.CompareTag(DatiDiGioco.TAG_PLAYER))
+        if (other.gameObject.CompareTag(DatiDiGioco.TAG_PLAYER) && !giaRaccolto)
         {
+            giaRaccolto = true;
             AudioSource audioSource = GetComponent<AudioSource>();
             if (audioSource != null && clip != null)
             {

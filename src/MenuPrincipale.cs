@@ -14,6 +14,7 @@ public class MenuPrincipale : MonoBehaviour
     public DatiDiGioco dati;
     public GUIStyle stilePulsanti;
     public GUIStyle stileRiepilogo;
+    private bool partitaAvviata = false;
     void OnGUI() // Prima legato anche al Update (ora inserito qui)
     {
         if (dati.giocoFinito) // Gestiamo il menù della fine gioco
@@ -38,11 +39,12 @@ public class MenuPrincipale : MonoBehaviour
 
         string textNuova = dati.giocoFinito ? "Rigioca" : "Nuova partita";
         // OnGUI can run several times per frame, so this check is repeated in each GUI event of
-        // the frame the Start button went down.
-        bool inputStart = (Gamepad.current != null && Gamepad.current.startButton.wasPressedThisFrame);
+        // the frame the Start button went down; partitaAvviata lets only the first one start.
+        bool inputStart = (!partitaAvviata && Gamepad.current != null && Gamepad.current.startButton.wasPressedThisFrame);
 
         if (GUILayout.Button(textNuova, stilePulsanti, GUILayout.Height(70)) || inputStart)
         {
+            partitaAvviata = true;
             dati.Reset();
             // Reset sets SCENE_ACTUAL to the menu, so the prologue is written over it afterwards.
             dati.SCENE_ACTUAL = DatiDiGioco.SCENE_PROLOGO;

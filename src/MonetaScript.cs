@@ -23,6 +23,11 @@ public class MonetaScript : MonoBehaviour
     /// </summary>
     private int moneteRaccolte;
     private int moneteTotali;
+    /// <summary>
+    /// Keeps a second trigger entry during the 0.4 seconds before deactivation from being
+    /// counted twice.
+    /// </summary>
+    private bool giaRaccolta = false;
 
     void Start()
     {
@@ -33,8 +38,9 @@ public class MonetaScript : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.CompareTag(DatiDiGioco.TAG_PLAYER))
+        if (other.gameObject.CompareTag(DatiDiGioco.TAG_PLAYER) && !giaRaccolta)
         {
+            giaRaccolta = true;
             // Riproduci suono
             AudioSource audioSource = GetComponent<AudioSource>();
             if (audioSource != null && clip != null)

@@ -160,6 +160,7 @@ public class LevelTests : EngineTest
         Touch(first, stone);
         Assert.Equal(0, dati.monete_level_2);
         Touch(first, player);
+        Touch(first, player);
         Assert.Equal($"Monete: {value}/{2 * value}", score.text);
         Assert.False(model.activeSelf);
 
