@@ -37,7 +37,7 @@ public class Cartello : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.CompareTag("Player"))
+        if (other.CompareTag(DatiDiGioco.TAG_PLAYER))
         {
             // Skips the show while the player is already counted as inside, so a second Player
             // collider entering does not reopen or restart the popup.
@@ -51,7 +51,7 @@ public class Cartello : MonoBehaviour
 
     void OnTriggerExit(Collider other)
     {
-        if (other.CompareTag("Player"))
+        if (other.CompareTag(DatiDiGioco.TAG_PLAYER))
         {
             isPlayerInZone = false;
             HidePopup();

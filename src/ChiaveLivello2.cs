@@ -57,7 +57,7 @@ public class ChiaveLivello2 : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         // Se non è abilitata, se non tocca il player, usciamo subito e non facciamo nulla.
-        if (!eAbilitata || !other.CompareTag("Player")) return;
+        if (!eAbilitata || !other.CompareTag(DatiDiGioco.TAG_PLAYER)) return;
 
         EseguiTeletrasporto(other.gameObject);
     }

@@ -81,6 +81,6 @@ public class GameOverScript : MonoBehaviour
     {
         // Reset sets SCENE_ACTUAL to the menu and clears all progress before the menu loads.
         dati.Reset();
-        SceneManager.LoadScene("MainMenu");
+        SceneManager.LoadScene(DatiDiGioco.SCENE_MENU);
     }
 }

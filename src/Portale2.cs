@@ -25,7 +25,7 @@ public class Portale2 : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.CompareTag("Player"))
+        if (other.CompareTag(DatiDiGioco.TAG_PLAYER))
         {            
             GestisciPassaggio(other.gameObject);
         }
@@ -42,16 +42,16 @@ public class Portale2 : MonoBehaviour
         
         switch (dati.SCENE_ACTUAL)
         {
-            case "Livello1":
-                prossimoLivello = "Intro2";
+            case DatiDiGioco.SCENE_LEVEL_1:
+                prossimoLivello = DatiDiGioco.SCENE_INTRO_2;
                 Debug.Log("Cambio da Livello1 a Intro2"); 
                 break;
-            case "Livello2":
-                prossimoLivello = "Intro3";
+            case DatiDiGioco.SCENE_LEVEL_2:
+                prossimoLivello = DatiDiGioco.SCENE_INTRO_3;
                 Debug.Log("Cambio da Livello2 a Intro3"); 
                 break;
-            case "Livello3":
-                prossimoLivello = "MainMenu"; 
+            case DatiDiGioco.SCENE_LEVEL_3:
+                prossimoLivello = DatiDiGioco.SCENE_MENU; 
                 dati.giocoFinito = true; 
                 Debug.Log("Gioco Finito. Torno al Menu.");
                 break;

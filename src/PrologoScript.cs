@@ -68,8 +68,8 @@ public class PrologoScript : MonoBehaviour
     {
                 dati.Reset();
         
-                dati.SCENE_ACTUAL = "Intro1"; 
+                dati.SCENE_ACTUAL = DatiDiGioco.SCENE_INTRO_1; 
         
-        SceneManager.LoadScene("Intro1");
+        SceneManager.LoadScene(DatiDiGioco.SCENE_INTRO_1);
     }
 }

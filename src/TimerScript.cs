@@ -21,15 +21,15 @@ public class TimerScript : MonoBehaviour
     {
                 switch (dati.SCENE_ACTUAL)
         {
-            case "Livello1":
+            case DatiDiGioco.SCENE_LEVEL_1:
                 currentTime = dati.time_level_1;
                 break;
 
-            case "Livello2":
+            case DatiDiGioco.SCENE_LEVEL_2:
                 currentTime = dati.time_level_2;
                 break;
 
-            case "Livello3":
+            case DatiDiGioco.SCENE_LEVEL_3:
                 currentTime = dati.time_level_3;
                 break;
 
@@ -69,7 +69,7 @@ public class TimerScript : MonoBehaviour
                 timeText.text = "00:00";
 
                         Debug.Log("Alaric è rimasto senza acqua! Caricamento GameOver...");
-        SceneManager.LoadScene("GameOver");
+        SceneManager.LoadScene(DatiDiGioco.SCENE_GameOver);
     }
     public void AggiungiTempo(float quantitaSecondi)
     {
@@ -98,13 +98,13 @@ public class TimerScript : MonoBehaviour
 
         switch (dati.SCENE_ACTUAL)
         {
-            case "Livello1":
+            case DatiDiGioco.SCENE_LEVEL_1:
                 dati.time_level_1 = tempoIntero;
                 break;
-            case "Livello2":
+            case DatiDiGioco.SCENE_LEVEL_2:
                 dati.time_level_2 = tempoIntero;
                 break;
-            case "Livello3":
+            case DatiDiGioco.SCENE_LEVEL_3:
                 dati.time_level_3 = tempoIntero;
                 break;
         }

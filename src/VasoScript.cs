@@ -38,7 +38,7 @@ public class VasoScript : MonoBehaviour
     }    
 
         void OnTriggerEnter(Collider other){
-        if (other.CompareTag("Player") && !giaRotto){
+        if (other.CompareTag(DatiDiGioco.TAG_PLAYER) && !giaRotto){
                         giaRotto = true;            
 
                         AudioSource audioSource = GetComponent<AudioSource>();
@@ -64,15 +64,15 @@ public class VasoScript : MonoBehaviour
     {
         switch (dati.SCENE_ACTUAL)
         {
-            case "Livello1":
+            case DatiDiGioco.SCENE_LEVEL_1:
                 vasiRotti = dati.vasi_level_1;
                 vasiTotali = dati.totVasi_level_1;
                 break;
-            case "Livello2":
+            case DatiDiGioco.SCENE_LEVEL_2:
                 vasiRotti = dati.vasi_level_2;
                 vasiTotali = dati.totVasi_level_2;
                 break;
-            case "Livello3":
+            case DatiDiGioco.SCENE_LEVEL_3:
                 vasiRotti = dati.vasi_level_3;
                 vasiTotali = dati.totVasi_level_3;
                 break;
@@ -80,11 +80,11 @@ public class VasoScript : MonoBehaviour
     }    
 
         void IncrementaVasi(){        
-        if (dati.SCENE_ACTUAL == "Livello1")
+        if (dati.SCENE_ACTUAL == DatiDiGioco.SCENE_LEVEL_1)
             dati.vasi_level_1++;
-        else if (dati.SCENE_ACTUAL == "Livello2")
+        else if (dati.SCENE_ACTUAL == DatiDiGioco.SCENE_LEVEL_2)
             dati.vasi_level_2++;
-        else if (dati.SCENE_ACTUAL == "Livello3")
+        else if (dati.SCENE_ACTUAL == DatiDiGioco.SCENE_LEVEL_3)
             dati.vasi_level_3++;
                         
         // Reading the counts again after the increment keeps vasiRotti in step with the shared
