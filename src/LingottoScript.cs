@@ -73,7 +73,7 @@ public class LingottoScript : MonoBehaviour
 
             // Deactivating the object also stops its AudioSource, so the delay lets the pickup
             // sound play for up to 0.7 seconds first.
-            StartCoroutine(WaitForFunction());
+            StartCoroutine(DisattivaLingotto());
         }
     }
 
@@ -125,7 +125,7 @@ public class LingottoScript : MonoBehaviour
         }
     }
 
-    private IEnumerator WaitForFunction()
+    private IEnumerator DisattivaLingotto()
     {
         yield return new WaitForSeconds(0.7f);
         gameObject.SetActive(false);

@@ -79,7 +79,7 @@ public class MonetaScript : MonoBehaviour
 
             // Deactivating the object also stops its AudioSource, so the delay lets the pickup
             // sound play for up to 0.4 seconds first.
-            StartCoroutine(WaitForFunction());
+            StartCoroutine(DisattivaMoneta());
         }
     }
 
@@ -133,7 +133,7 @@ public class MonetaScript : MonoBehaviour
         }
     }
 
-    private IEnumerator WaitForFunction()
+    private IEnumerator DisattivaMoneta()
     {
         yield return new WaitForSeconds(0.4f);
         gameObject.SetActive(false);
